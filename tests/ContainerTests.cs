@@ -76,6 +76,7 @@ namespace ContainerTests
 
             string[] lines = File.ReadAllText(c.fileName).Split("\r\n");
             Assert.Equal(2, lines.Length);
+            Assert.Equal("", lines[0]);
             Assert.EndsWith(": Container  ID:0 moved to position UNKNOWN.", lines[1]);
         }
 
