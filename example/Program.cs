@@ -17,7 +17,7 @@ namespace Example
             File.Delete(box.fileName);
             box.Name = "Sample";
             box.ID = 3;
-            box.Radius = (float)1.5;
+            box.Radius = 1.5f;
             box.ItemsInfo = new System.Collections.ArrayList { "tube A1", "tube A2" };
             box.Position = containerPosition.UNKNOWN;
             box.Position = containerPosition.UNKNOWN;
