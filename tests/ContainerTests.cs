@@ -32,7 +32,7 @@ namespace ContainerTests
             Container.container c = new Container.container();
             Assert.Equal("", c.Name);
             Assert.Equal(0, c.ID);
-            Assert.Equal((containerType)0, c.Type);
+            Assert.Equal(containerType.UNKNOWN, c.Type);
             Assert.Equal(materialType.AIR, c.MaterialType);
             Assert.Equal(0f, c.Radius);
             Assert.Equal("", c.Annotation);
